@@ -45,9 +45,12 @@ namespace MKE
             int X = 6;
             int Ns = 4;
             
-            double E = Convert.ToDouble(Young.Text);
-            double mu = Convert.ToDouble(nu.Text);
-            double ro = Convert.ToDouble(density.Text);
+            double E, mu, ro;
+            if (!double.TryParse(Young.Text, out E) || !double.TryParse(nu.Text, out mu) || !double.TryParse(density.Text, out ro))
+            {
+                MessageBox.Show("Введите числа: модуль Юнга, коэффициент Пуассона, плотность");
+                return;
+            }
 
             // The bottom row comes first, so nodes 0 to 2 are the bottom row and nodes 3 to 5 the
             // top row, left to right.

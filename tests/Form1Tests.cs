@@ -44,6 +44,27 @@ public class Form1Tests
     }
 
     [Fact]
+    public void StartWithTheBoxesStillHoldingTheirCaptionsShowsAMessageInsteadOfThrowing()
+    {
+        using (var form = new Form1())
+        using (var timer = new Timer { Interval = 100 })
+        {
+            form.Show();
+            Form shown = null;
+            // Closes the message box that Start opens, which would otherwise wait for a user.
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open != form) shown = open;
+                if (shown != null) shown.Close();
+            };
+            timer.Start();
+            Call(form, "Start_Click", form, EventArgs.Empty);
+            Assert.NotNull(shown);
+        }
+    }
+
+    [Fact]
     public void PaintDrawsNodeDiscsAndGreenMeshLines()
     {
         using (var form = new Form1())
