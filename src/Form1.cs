@@ -57,8 +57,7 @@ namespace MKE
             var GU = GU1.Concat(GU2).ToArray();
 
             // Node i owns flags 2i (horizontal) and 2i+1 (vertical). For example, two clicks on
-            // the top middle node give GU2[1] = 2, so GU[4] = 2 and F_flag[9] is set. Codes above
-            // 3 set no flag.
+            // the top middle node give GU2[1] = 2, so GU[4] = 2 and F_flag[9] is set.
             bool[] F_flag = new bool[X * 2];
             for (int i = 0; i < X; ++i)
             {
@@ -122,11 +121,11 @@ namespace MKE
                 // A click counts when it lands within 10 pixels of a node centre.
                 if (Math.Abs(Math.Sqrt(Math.Pow(pictureBox1.PointToClient(Cursor.Position).X - (w/4 + i * w / 2 / ((float)Ns / 2)), 2) + Math.Pow(pictureBox1.PointToClient(Cursor.Position).Y - w/6, 2))) < 10)
                 {
-                    GU2[i]++;
+                    GU2[i] = Math.Min(GU2[i] + 1, 3);
                 }
                 if (Math.Abs(Math.Sqrt(Math.Pow(pictureBox1.PointToClient(Cursor.Position).X - (w / 4 + i * w / 2 / ((float)Ns / 2)), 2) + Math.Pow(pictureBox1.PointToClient(Cursor.Position).Y - 5*w / 6, 2))) < 10)
                 {
-                    GU1[i]++;
+                    GU1[i] = Math.Min(GU1[i] + 1, 3);
                 }
 
             }

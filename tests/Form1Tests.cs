@@ -15,7 +15,7 @@ public class Form1Tests
         typeof(Form1).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
 
     [Fact]
-    public void ClickOnANodeRaisesItsCodeAndAClickElsewhereChangesNone()
+    public void ClickOnANodeRaisesItsCodeUpToThreeAndAClickElsewhereChangesNone()
     {
         using (var form = new Form1())
         {
@@ -37,9 +37,12 @@ public class Form1Tests
             Assert.Equal(new[] { 0, 0, 2 }, bottom);
             Assert.Equal(new[] { 0, 1, 0 }, top);
 
+            for (int n = 0; n < 4; n++) clickAt(w / 4, w / 6);
+            Assert.Equal(new[] { 3, 1, 0 }, top);
+
             clickAt(w / 2, w / 2);
             Assert.Equal(new[] { 0, 0, 2 }, bottom);
-            Assert.Equal(new[] { 0, 1, 0 }, top);
+            Assert.Equal(new[] { 3, 1, 0 }, top);
         }
     }
 
