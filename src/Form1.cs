@@ -108,7 +108,7 @@ namespace MKE
                 e.Graphics.FillEllipse(myBrush, (float)(w / 4 + i * w / 2 / ((float)Ns / 2) - 10), (float)(w / 6 - 10), (float)20, (float)20);
                 e.Graphics.FillEllipse(myBrush, (float)(w / 4 + i * w / 2 / ((float)Ns / 2) - 10), (float)(5*w / 6 - 10), (float)20, (float)20);
             }
-
+            myBrush.Dispose();
 
         }
         private void pictureBox1_Click(object sender, EventArgs e)
