@@ -105,8 +105,8 @@ namespace MKE
             // Ns - 1 gives three nodes per row, centred on the column positions with radius 10.
             for (int i=0; i<Ns-1;++i)
             {
-                e.Graphics.FillEllipse(myBrush, (float)(w / 4 + i * w / 2 / ((float)Ns / 2) - 10), (float)(w / 6 - 10), (float)20, (float)20);
-                e.Graphics.FillEllipse(myBrush, (float)(w / 4 + i * w / 2 / ((float)Ns / 2) - 10), (float)(5*w / 6 - 10), (float)20, (float)20);
+                e.Graphics.FillEllipse(myBrush, w / 4 + i * w / 2 / ((float)Ns / 2) - 10, w / 6 - 10, 20, 20);
+                e.Graphics.FillEllipse(myBrush, w / 4 + i * w / 2 / ((float)Ns / 2) - 10, 5*w / 6 - 10, 20, 20);
             }
             myBrush.Dispose();
 
