@@ -64,8 +64,7 @@ namespace MKE
                     B = B.RemoveRow(i);
                 }
             }
-            Vector<double> F1 = B.Column(0);
-            return F1;
+            return B.Column(0);
         }
         public Vector<double> Algoritm(int NumberOffElements, int NumberOffNodes, double Young, double Nu, bool[] GUarray, double bx, double by, double h)
         {
@@ -74,8 +73,7 @@ namespace MKE
             Vector<double> F = GlobalForce(NumberOffElements, NumberOffNodes, bx, by, h);
             Matrix<double> GUK1 = GUK(GUarray, K);
             Vector<double> GUF1 = GUF(GUarray, F);
-            Vector<double> u = GUK1.Solve(GUF1);
-            return u;
+            return GUK1.Solve(GUF1);
         }
     }
 }

@@ -23,11 +23,10 @@ namespace MKE
         }
         public Double A()
         {
-            Double A = 0.5 * Math.Abs(
+            return 0.5 * Math.Abs(
                 (x1 - x3) * (y2 - y3)
                 -
                 (x2 - x3) * (y1 - y3));
-            return A;
         }
         public Matrix<double> B()
         {
@@ -40,8 +39,7 @@ namespace MKE
             Double[,] Be = new Double[3, 6] { { a, 0, b, 0, c, 0 },
                 { 0, d, 0, e, 0, f },
                 { d, a, e, b, f, c } };
-            Matrix<double> B = DenseMatrix.OfArray(Be);
-            return B;
+            return DenseMatrix.OfArray(Be);
         }
         public Matrix<Double> ke(MatrixOfElasticModulus E, double h)
         {
