@@ -41,8 +41,8 @@ namespace MKE
 
         private void Start_Click(object sender, EventArgs e)
         {
-            // X is the node count, six in all, giving 12 degrees of freedom.
-            int X = 6;
+            // Six nodes in all, giving 12 degrees of freedom.
+            int NumberOfNodes = 6;
             int Ns = 4;
             
             double E, mu, ro;
@@ -58,8 +58,8 @@ namespace MKE
 
             // Node i owns flags 2i (horizontal) and 2i+1 (vertical). For example, two clicks on
             // the top middle node give GU2[1] = 2, so GU[4] = 2 and F_flag[9] is set.
-            bool[] F_flag = new bool[X * 2];
-            for (int i = 0; i < X; ++i)
+            bool[] F_flag = new bool[NumberOfNodes * 2];
+            for (int i = 0; i < NumberOfNodes; ++i)
             {
                 if (GU[i] == 1) F_flag[2 * i] = true;
                 if (GU[i] == 2) F_flag[2 * i+1] = true;
@@ -73,7 +73,7 @@ namespace MKE
             GlobalSystem Global_System = new GlobalSystem();
 
             // Density enters only through -10*ro, passed beside 0; for ro = 2 the value is -20.
-            var result = Global_System.Algoritm(Ns, X, E, mu, F_flag, 0, -10*ro, 1);
+            var result = Global_System.Algoritm(Ns, NumberOfNodes, E, mu, F_flag, 0, -10*ro, 1);
             MessageBox.Show(result.ToString());
             
         
